@@ -22,9 +22,10 @@ public class Constant : MonoBehaviour
     //看广告开关 无论是弹窗 还是按钮
     public Int32 getStatus()
     {
-        AndroidJavaClass cls = new AndroidJavaClass("com.unity.www.MainActivity");
-
-        nStatus = cls.CallStatic<int>("getStatus");
+        using (AndroidJavaClass cls = new AndroidJavaClass("com.unity.www.MainActivity"))
+        {
+            nStatus = cls.CallStatic<int>("getStatus");
+        }
         return nStatus;
 
     }
@@ -59,11 +60,13 @@ public class Constant : MonoBehaviour
     public void openVideo(string name)
     {
 
-        AndroidJavaObject jo = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
-
-        if (jo != null)
+        using (AndroidJavaClass cls = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaObject jo = cls.GetStatic<AndroidJavaObject>("currentActivity"))
         {
-            jo.Call("openVideo", name);
+            if (jo != null)
+            {
+                jo.Call("openVideo", name);
+            }
         }
     }
 

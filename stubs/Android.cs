@@ -30,8 +30,11 @@ public static class MainActivity
 
 namespace UnityEngine
 {
-    public class AndroidJavaObject
+    public class AndroidJavaObject : IDisposable
     {
+        // The stand-in holds no Java reference, so there is nothing to release.
+        public void Dispose() { }
+
         public void Call(string methodName, params object[] args) => MainActivity.Receive(methodName, args);
     }
 
